@@ -1,4 +1,4 @@
-using Caldafen.PCClient.API;
+using static Caldafen.PCClient.API;
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Caldafen.PCClient.API;
+using static Caldafen.PCClient.API;
 
 namespace Caldafen.PCSDK.Interop
 {

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Caldafen.PCSDK.Interop
 {
-	using Caldafen.PCSDK.V3.APIModule;
+	using static Caldafen.PCSDK.V3.APIModule;
 
 	static class APIModuleInteropV2
 	{

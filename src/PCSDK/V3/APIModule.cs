@@ -36,11 +36,11 @@ namespace Caldafen.PCSDK.V3
                     // that identifier back so the shared native entry point can find this
                     // delegate.
                     var onFinished_cb = new APIModuleInteropV2.OnAPIModuleInitializeCallbackWrapper(onFinished);
-                    APIModuleInteropV2.Caldafen_APIModule_Initialize(hInitParam, APIModuleInteropV2.OnAPIInitializeNativeImpl, onFinished_cb.CallerIdentifier);
+                    APIModuleInteropV2.Caldafen_APIModule_Initialize((IntPtr)hInitParam, APIModuleInteropV2.OnAPIInitializeNativeImpl, (IntPtr)onFinished_cb.CallerIdentifier);
                 }
                 else
                 {
-                    APIModuleInteropV2.Caldafen_APIModule_Initialize(hInitParam, null, IntPtr.Zero);
+                    APIModuleInteropV2.Caldafen_APIModule_Initialize((IntPtr)hInitParam, null, IntPtr.Zero);
                 }
             }
             catch (Exception ex)
@@ -51,7 +51,7 @@ namespace Caldafen.PCSDK.V3
             {
                 // Runs on success and on failure. The param is only needed for the call itself,
                 // and if CreateParamAs threw, the handle is still the default value here.
-                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy(hInitParam);
+                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy((IntPtr)hInitParam);
             }
         }
         /// <summary>
@@ -66,7 +66,7 @@ namespace Caldafen.PCSDK.V3
                 var result = APIModuleInteropV2.MarshalAPIResultAndDestroyHandleIfNeed(nativeResult);
                 // Drops every pending callback wrapper. Any request still waiting when
                 // UnInitialize returns will never reach its managed delegate.
-                Caldafen.PCSDK.V3.APIModuleCommon.ICallbackObject.callbackContainer.Clear();
+                Caldafen.PCSDK.APIModuleCommon.ICallbackObject.callbackContainer.Clear();
                 return result;
             }
             catch (Exception ex)
@@ -98,11 +98,11 @@ namespace Caldafen.PCSDK.V3
                 if (onFinished != null)
                 {
                     var onFinished_cb = new APIModuleInteropV2.OnAPIModuleGameCheckerForSteamCallbackWrapper(onFinished);
-                    APIModuleInteropV2.Caldafen_APIModule_GameCheckerForSteam(hParam, APIModuleInteropV2.OnAPIModuleGameCheckerForSteamNativeImpl, onFinished_cb.CallerIdentifier);
+                    APIModuleInteropV2.Caldafen_APIModule_GameCheckerForSteam((IntPtr)hParam, APIModuleInteropV2.OnAPIModuleGameCheckerForSteamNativeImpl, (IntPtr)onFinished_cb.CallerIdentifier);
                 }
                 else
                 {
-                    APIModuleInteropV2.Caldafen_APIModule_GameCheckerForSteam(hParam, null, IntPtr.Zero);
+                    APIModuleInteropV2.Caldafen_APIModule_GameCheckerForSteam((IntPtr)hParam, null, IntPtr.Zero);
                 }
             }
             catch (Exception ex)
@@ -113,7 +113,7 @@ namespace Caldafen.PCSDK.V3
             }
             finally
             {
-                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy(hParam);
+                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy((IntPtr)hParam);
             }
         }
         /// <summary>
@@ -130,11 +130,11 @@ namespace Caldafen.PCSDK.V3
                 if (onFinished != null)
                 {
                     var onFinished_cb = new APIModuleInteropV2.OnAPIModuleFetchGameTermsForSteamCallbackWrapper(onFinished);
-                    APIModuleInteropV2.Caldafen_APIModule_FetchGameTermsForSteam(hParam, APIModuleInteropV2.OnAPIModuleFetchGameTermsForSteamNativeImpl, onFinished_cb.CallerIdentifier);
+                    APIModuleInteropV2.Caldafen_APIModule_FetchGameTermsForSteam((IntPtr)hParam, APIModuleInteropV2.OnAPIModuleFetchGameTermsForSteamNativeImpl, (IntPtr)onFinished_cb.CallerIdentifier);
                 }
                 else
                 {
-                    APIModuleInteropV2.Caldafen_APIModule_FetchGameTermsForSteam(hParam, null, IntPtr.Zero);
+                    APIModuleInteropV2.Caldafen_APIModule_FetchGameTermsForSteam((IntPtr)hParam, null, IntPtr.Zero);
                 }
             }
             catch (Exception ex)
@@ -145,7 +145,7 @@ namespace Caldafen.PCSDK.V3
             }
             finally
             {
-                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy(hParam);
+                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy((IntPtr)hParam);
             }
         }
         /// <summary>
@@ -163,11 +163,11 @@ namespace Caldafen.PCSDK.V3
                 if (onFinished != null)
                 {
                     var onFinished_cb = new APIModuleInteropV2.OnAPIModuleAgreeToGameTermsForSteamCallbackWrapper(onFinished);
-                    APIModuleInteropV2.Caldafen_APIModule_AgreeToGameTermsForSteam(hParam, APIModuleInteropV2.OnAPIModuleAgreeToGameTermsForSteamNativeImpl, onFinished_cb.CallerIdentifier);
+                    APIModuleInteropV2.Caldafen_APIModule_AgreeToGameTermsForSteam((IntPtr)hParam, APIModuleInteropV2.OnAPIModuleAgreeToGameTermsForSteamNativeImpl, (IntPtr)onFinished_cb.CallerIdentifier);
                 }
                 else
                 {
-                    APIModuleInteropV2.Caldafen_APIModule_AgreeToGameTermsForSteam(hParam, null, IntPtr.Zero);
+                    APIModuleInteropV2.Caldafen_APIModule_AgreeToGameTermsForSteam((IntPtr)hParam, null, IntPtr.Zero);
                 }
             }
             catch (Exception ex)
@@ -176,7 +176,7 @@ namespace Caldafen.PCSDK.V3
             }
             finally
             {
-                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy(hParam);
+                APIModuleInteropV2.IModuleTypeBaseRaw.Destroy((IntPtr)hParam);
             }
         }
         /// <summary>
