@@ -1076,6 +1076,7 @@ namespace Caldafen.PCSDK.Interop
                     refresh_token = APIModuleUtil.NativePtrToManagedStr(refresh_token, true),
                     expires_in = expires_in,
                     expire_in = expire_in,
+                    expire_time = expire_time,
                     member = member.ToExtern(),
                     user = user.ToExtern(),
                     transaction_id = APIModuleUtil.NativePtrToManagedStr(transaction_id, true),
