@@ -87,6 +87,12 @@ u16 hex(uint64_t v, int digits)
 
 u16 mint(const char16_t* prefix) { return prefix + hex(g_random(), 16) + hex(g_random(), 16); }
 
+u16 mintGuid()
+{
+    u16 h = hex(g_random(), 16) + hex(g_random(), 16);
+    return h.substr(0, 8) + u"-" + h.substr(8, 4) + u"-" + h.substr(12, 4) + u"-" + h.substr(16, 4) + u"-" + h.substr(20, 12);
+}
+
 int64_t memberNumberOf(const u16& steamUserId)
 {
     auto found = g_memberNumbers.find(steamUserId);
@@ -341,6 +347,111 @@ void fillGameCheckerResult(GameCheckerResultNative* result, const u16& gameId)
     result->wic_agree_terms_yn = g.agreedTerms.count({ gameId, s.steamUserId }) > 0;
 }
 
+
+// ---- V2: the objects behind APIModuleInteropV2's handles ----
+// ECaldafenAPIModuleTypeKind
+enum Kind : int
+{
+    KAPIResult = 1, KAPICallbackResult = 2, KCaldafenGDSInfo = 3, KGameCheckerOutcome = 10, KGameCheckerMember = 11, KGameCheckerUser = 12,
+    KGameCheckerGdsInfo = 13, KGameCheckerRestrictInfo = 14, KGameCheckerMaintenanceInfo = 15, KFetchTermsOutcome = 20, KFetchTermsContent = 21,
+    KAgreeTermsOutcome = 30, KInitializeParam = 500, KGameCheckerParam = 501, KFetchTermsParam = 502, KAgreeTermsParam = 503
+};
+
+// ECaldafenAPIModuleMethodCode
+enum MethodV2 : uint32_t
+{
+    V2Initialize = 1, V2UnInitialize = 2, V2GetVersion = 3, V2SetLanguage = 5, V2GetGdsInfo = 6,
+    V2GameCheckerForSteam = 80, V2FetchGameTermsForSteam = 81, V2AgreeToGameTermsForSteam = 82
+};
+
+const char16_t* const kAgTypeNames[] = { u"DEFAULT", u"STEAM", u"MIG" }; // ECaldafenFetchGameTermsForSteamAgType
+
+// shouldDestroy is true only for what the C# side destroys: created params, results of sync calls, GetGdsInfo's info.
+struct Object
+{
+    explicit Object(int kind) : kind(kind) {}
+    virtual ~Object() = default;
+    int kind;
+    bool shouldDestroy = false;
+};
+
+struct APIResult : Object { APIResult() : Object(KAPIResult) {} uint32_t methodCode = 0, resultCode = 0; };
+struct CallbackResult : Object { CallbackResult() : Object(KAPICallbackResult) {} APIResult result; u16 errorMsg; int32_t externalError = 0; void* userData = nullptr; };
+struct GdsInfo : Object { explicit GdsInfo(int kind) : Object(kind) {} bool isDefault = true; u16 nation, regulation, timezone, lang; int32_t utcOffset = 0; };
+struct Member : Object
+{
+    Member() : Object(KGameCheckerMember) {}
+    int32_t accountType = 1; int64_t memberNo = 0, regDt = 0, birthDt = 0;
+    u16 nickname, countryCd, personVerifyYn, emailVerifyYn, parentVerifyYn, providerCd;
+};
+struct User : Object { User() : Object(KGameCheckerUser) {} u16 serviceId, userId; };
+struct RestrictInfo : Object { RestrictInfo() : Object(KGameCheckerRestrictInfo) {} int64_t startDt = 0, endDt = 0; u16 type, blockReasonComment, blockReasonCd, banTypeLabel; };
+struct MaintenanceInfo : Object { MaintenanceInfo() : Object(KGameCheckerMaintenanceInfo) {} int64_t startDt = 0, endDt = 0; u16 type, useYn, title, msg, gameId; };
+struct GameCheckerOutcome : Object
+{
+    GameCheckerOutcome() : Object(KGameCheckerOutcome) {}
+    u16 accessToken, refreshToken; int64_t expiresIn = 0; int32_t expireIn = 0;
+    std::unique_ptr<Member> member; std::unique_ptr<User> user; std::unique_ptr<GdsInfo> gdsInfo;
+    std::unique_ptr<RestrictInfo> restrictInfo; std::unique_ptr<MaintenanceInfo> maintenanceInfo;
+};
+struct TermsContent : Object { TermsContent() : Object(KFetchTermsContent) {} u16 title, text, agreeType; int64_t enforcedDt = 0; };
+struct TermsOutcome : Object { TermsOutcome() : Object(KFetchTermsOutcome) {} std::vector<TermsContent> contents; };
+struct AgreeOutcome : Object { AgreeOutcome() : Object(KAgreeTermsOutcome) {} u16 guid; };
+struct InitializeParam : Object { InitializeParam() : Object(KInitializeParam) {} u16 environment, platformName, steamAppId, steamUserId; };
+struct SteamGameParam : Object { explicit SteamGameParam(int kind) : Object(kind) {} u16 gameId, steamSessionToken; }; // GameChecker and AgreeToGameTerms
+struct FetchTermsParam : Object { FetchTermsParam() : Object(KFetchTermsParam) {} u16 gameId; int32_t agType = 0; };
+
+typedef void (*OnInitializeV2)(Object* callbackResult);
+typedef void (*OnOutcomeV2)(Object* callbackResult, Object* outcome);
+
+template <class T> T* handOver(T* object)
+{
+    object->shouldDestroy = true;
+    return object;
+}
+
+template <class T> T* as(Object* self) { return static_cast<T*>(self); }
+
+const char16_t* text(const u16& s) { return s.empty() ? nullptr : s.c_str(); }
+
+Object* resultV2(uint32_t method, uint32_t code)
+{
+    APIResult* result = handOver(new APIResult());
+    result->methodCode = method;
+    result->resultCode = code;
+    return result;
+}
+
+std::shared_ptr<CallbackResult> callbackResultV2(uint32_t method, const Status& status, void* userData)
+{
+    auto callbackResult = std::make_shared<CallbackResult>();
+    callbackResult->result.methodCode = method;
+    callbackResult->result.resultCode = status.code;
+    callbackResult->errorMsg = status.message;
+    callbackResult->externalError = status.external;
+    callbackResult->userData = userData;
+    return callbackResult;
+}
+
+// The outcome and the callback result stay the stand-in's, freed once the completion is gone.
+void queueV2(OnOutcomeV2 onFinished, void* userData, uint32_t method, const Status& status, std::shared_ptr<Object> outcome)
+{
+    if (!onFinished)
+        return;
+    auto callbackResult = callbackResultV2(method, status, userData);
+    g.completions.push_back([=] { onFinished(callbackResult.get(), outcome.get()); });
+}
+
+std::unique_ptr<GdsInfo> regionInfo(int kind)
+{
+    auto info = std::make_unique<GdsInfo>(kind);
+    info->nation = kRegion.nation;
+    info->regulation = kRegion.regulation;
+    info->timezone = kRegion.timezone;
+    info->utcOffset = kRegion.utcOffset;
+    info->lang = g.language;
+    return info;
+}
 } // namespace
 
 // ---- V1 entry points ----
@@ -492,3 +603,226 @@ EXPORT ModuleAPIResultNative APIModule_GetVersion(char16_t* version, uint32_t si
     copyOut(version, size, kVersion);
     return resultV1(V1GetVersion, Success);
 }
+
+// ---- V2 entry points ----
+EXPORT Object* Caldafen_APIModule_CreateParam(int kind)
+{
+    switch (kind)
+    {
+    case KInitializeParam: return handOver(new InitializeParam());
+    case KGameCheckerParam:
+    case KAgreeTermsParam: return handOver(new SteamGameParam(kind));
+    case KFetchTermsParam: return handOver(new FetchTermsParam());
+    default: return nullptr;
+    }
+}
+
+EXPORT void Caldafen_APIModule_Initialize(Object* initParam, OnInitializeV2 onFinished, void* userData)
+{
+    auto* p = as<InitializeParam>(initParam);
+    Status status = initialize(p->environment, p->platformName, p->steamAppId, p->steamUserId);
+    if (onFinished)
+    {
+        auto callbackResult = callbackResultV2(V2Initialize, status, userData);
+        g.completions.push_back([=] { onFinished(callbackResult.get()); });
+    }
+}
+
+EXPORT Object* Caldafen_APIModule_UnInitialize() { return resultV2(V2UnInitialize, uninitialize().code); }
+
+EXPORT void Caldafen_APIModule_RunCallback() { APIModule_RunCallback(); }
+
+EXPORT void Caldafen_APIModule_GameCheckerForSteam(Object* param, OnOutcomeV2 onFinished, void* userData)
+{
+    auto* p = as<SteamGameParam>(param);
+    Status status = requireInitialized();
+    if (status.code == Success && (p->gameId.empty() || p->steamSessionToken.empty()))
+        status = fail(InvalidParam, u"a game id and a Steam session token are required");
+    if (status.code == Success)
+        status = checkUserAndGame(p->gameId, g.steamUserId);
+    if (status.code == Success && g.agreedTerms.count({ p->gameId, g.steamUserId }) == 0)
+        status = refuse(406401, u"the game's terms are not agreed");
+
+    auto outcome = std::make_shared<GameCheckerOutcome>();
+    if (status.external == 403201)
+    {
+        outcome->restrictInfo = std::make_unique<RestrictInfo>();
+        RestrictInfo& r = *outcome->restrictInfo;
+        r.startDt = kRestricted.startDt;
+        r.endDt = kRestricted.endDt;
+        r.type = kRestricted.type;
+        r.blockReasonComment = kRestricted.comment;
+        r.blockReasonCd = kRestricted.reasonCd;
+        r.banTypeLabel = kRestricted.banLabel;
+    }
+    else if (status.external == 503100)
+    {
+        outcome->maintenanceInfo = std::make_unique<MaintenanceInfo>();
+        MaintenanceInfo& m = *outcome->maintenanceInfo;
+        m.startDt = kMaintenance.startDt;
+        m.endDt = kMaintenance.endDt;
+        m.type = kMaintenance.type;
+        m.useYn = u"Y";
+        m.title = kMaintenance.title;
+        m.msg = kMaintenance.message;
+        m.gameId = kMaintenance.gameId;
+    }
+    else if (status.code == Success)
+    {
+        newSession(g.steamUserId);
+        const Session& s = g.session;
+        outcome->accessToken = s.accessToken;
+        outcome->refreshToken = s.refreshToken;
+        outcome->expiresIn = s.expireIn;
+        outcome->expireIn = static_cast<int32_t>(s.expireIn);
+        outcome->member = std::make_unique<Member>();
+        outcome->member->memberNo = s.memberNo;
+        outcome->member->nickname = u"player" + num(s.memberNo);
+        outcome->member->countryCd = kRegion.nation;
+        outcome->member->providerCd = u"STEAM";
+        outcome->user = std::make_unique<User>();
+        outcome->user->serviceId = g.steamAppId;
+        outcome->user->userId = num(s.memberNo);
+        outcome->gdsInfo = regionInfo(KGameCheckerGdsInfo);
+    }
+    queueV2(onFinished, userData, V2GameCheckerForSteam, status, outcome);
+}
+
+EXPORT void Caldafen_APIModule_FetchGameTermsForSteam(Object* param, OnOutcomeV2 onFinished, void* userData)
+{
+    auto* p = as<FetchTermsParam>(param);
+    Status status = requireInitialized();
+    if (status.code == Success && (p->gameId.empty() || p->agType < 0 || p->agType > 2))
+        status = fail(InvalidParam, u"a game id and a known AgType are required");
+
+    auto outcome = std::make_shared<TermsOutcome>();
+    if (status.code == Success)
+    {
+        for (const TermsDocument& document : kTermsDocuments)
+        {
+            TermsContent content;
+            content.title = document.title;
+            content.text = document.text;
+            content.enforcedDt = document.enforcedDt;
+            content.agreeType = kAgTypeNames[p->agType];
+            outcome->contents.push_back(content);
+        }
+    }
+    queueV2(onFinished, userData, V2FetchGameTermsForSteam, status, outcome);
+}
+
+EXPORT void Caldafen_APIModule_AgreeToGameTermsForSteam(Object* param, OnOutcomeV2 onFinished, void* userData)
+{
+    auto* p = as<SteamGameParam>(param);
+    Status status = requireInitialized();
+    if (status.code == Success && (p->gameId.empty() || p->steamSessionToken.empty()))
+        status = fail(InvalidParam, u"a game id and a Steam session token are required");
+
+    auto outcome = std::make_shared<AgreeOutcome>();
+    if (status.code == Success)
+    {
+        g.agreedTerms.insert({ p->gameId, g.steamUserId });
+        outcome->guid = mintGuid();
+    }
+    queueV2(onFinished, userData, V2AgreeToGameTermsForSteam, status, outcome);
+}
+
+EXPORT Object* Caldafen_APIModule_SetLanguage(const char16_t* lang) { return resultV2(V2SetLanguage, setLanguage(str(lang)).code); }
+
+EXPORT Object* Caldafen_APIModule_GetGdsInfo(Object** outGdsInfo)
+{
+    Status status = requireInitialized();
+    *outGdsInfo = status.code == Success ? handOver(regionInfo(KCaldafenGDSInfo).release()) : nullptr;
+    return resultV2(V2GetGdsInfo, status.code);
+}
+
+EXPORT Object* Caldafen_APIModule_GetVersion(char16_t* outVersion, uint32_t length)
+{
+    copyOut(outVersion, length, kVersion);
+    return resultV2(V2GetVersion, Success);
+}
+
+EXPORT bool Caldafen_IModuleTypeBase_ShouldDestroy(Object* self) { return self != nullptr && self->shouldDestroy; }
+EXPORT void Caldafen_IModuleTypeBase_Destroy(Object* self) { delete self; }
+
+EXPORT const char16_t* Caldafen_IModuleAPIResult_GetSDKName(Object*) { return kSdkName; }
+EXPORT uint32_t Caldafen_IModuleAPIResult_GetMethodCode(Object* self) { return as<APIResult>(self)->methodCode; }
+EXPORT uint32_t Caldafen_IModuleAPIResult_GetResultCode(Object* self) { return as<APIResult>(self)->resultCode; }
+
+EXPORT Object* Caldafen_IModuleAPICallbackResult_GetResult(Object* self) { return &as<CallbackResult>(self)->result; }
+EXPORT const char16_t* Caldafen_IModuleAPICallbackResult_GetErrorMsg(Object* self) { return text(as<CallbackResult>(self)->errorMsg); }
+EXPORT int32_t Caldafen_IModuleAPICallbackResult_GetExternalError(Object* self) { return as<CallbackResult>(self)->externalError; }
+EXPORT void* Caldafen_IModuleAPICallbackResult_GetUserData(Object* self) { return as<CallbackResult>(self)->userData; }
+
+EXPORT void Caldafen_IModuleAPIInitializeParam_SetEnvironment(Object* self, const char16_t* val) { as<InitializeParam>(self)->environment = str(val); }
+EXPORT void Caldafen_IModuleAPIInitializeParam_SetPlatformName(Object* self, const char16_t* val) { as<InitializeParam>(self)->platformName = str(val); }
+EXPORT void Caldafen_IModuleAPIInitializeParam_SetSteamAppId(Object* self, const char16_t* val) { as<InitializeParam>(self)->steamAppId = str(val); }
+EXPORT void Caldafen_IModuleAPIInitializeParam_SetSteamUserId(Object* self, const char16_t* val) { as<InitializeParam>(self)->steamUserId = str(val); }
+EXPORT void Caldafen_IModuleGameCheckerForSteamParam_SetGameId(Object* self, const char16_t* val) { as<SteamGameParam>(self)->gameId = str(val); }
+EXPORT void Caldafen_IModuleGameCheckerForSteamParam_SetSteamSessionToken(Object* self, const char16_t* val) { as<SteamGameParam>(self)->steamSessionToken = str(val); }
+EXPORT void Caldafen_IModuleFetchGameTermsForSteamParam_SetGameId(Object* self, const char16_t* val) { as<FetchTermsParam>(self)->gameId = str(val); }
+EXPORT void Caldafen_IModuleFetchGameTermsForSteamParam_SetAgType(Object* self, int32_t agType) { as<FetchTermsParam>(self)->agType = agType; }
+EXPORT void Caldafen_IModuleAgreeToGameTermsForSteamParam_SetGameId(Object* self, const char16_t* val) { as<SteamGameParam>(self)->gameId = str(val); }
+EXPORT void Caldafen_IModuleAgreeToGameTermsForSteamParam_SetSteamSessionToken(Object* self, const char16_t* val) { as<SteamGameParam>(self)->steamSessionToken = str(val); }
+
+EXPORT bool Caldafen_IModuleCaldafenGDSInfo_GetIsDefault(Object* self) { return as<GdsInfo>(self)->isDefault; }
+EXPORT const char16_t* Caldafen_IModuleCaldafenGDSInfo_GetNation(Object* self) { return text(as<GdsInfo>(self)->nation); }
+EXPORT const char16_t* Caldafen_IModuleCaldafenGDSInfo_GetRegulation(Object* self) { return text(as<GdsInfo>(self)->regulation); }
+EXPORT const char16_t* Caldafen_IModuleCaldafenGDSInfo_GetTimezone(Object* self) { return text(as<GdsInfo>(self)->timezone); }
+EXPORT int32_t Caldafen_IModuleCaldafenGDSInfo_GetUtcOffset(Object* self) { return as<GdsInfo>(self)->utcOffset; }
+EXPORT const char16_t* Caldafen_IModuleCaldafenGDSInfo_GetLang(Object* self) { return text(as<GdsInfo>(self)->lang); }
+EXPORT bool Caldafen_IModuleGameCheckerForSteamGdsInfo_GetIsDefault(Object* self) { return as<GdsInfo>(self)->isDefault; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamGdsInfo_GetNation(Object* self) { return text(as<GdsInfo>(self)->nation); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamGdsInfo_GetRegulation(Object* self) { return text(as<GdsInfo>(self)->regulation); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamGdsInfo_GetTimezone(Object* self) { return text(as<GdsInfo>(self)->timezone); }
+EXPORT int32_t Caldafen_IModuleGameCheckerForSteamGdsInfo_GetUtcOffset(Object* self) { return as<GdsInfo>(self)->utcOffset; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamGdsInfo_GetLang(Object* self) { return text(as<GdsInfo>(self)->lang); }
+
+EXPORT int32_t Caldafen_IModuleGameCheckerForSteamMember_GetAccountType(Object* self) { return as<Member>(self)->accountType; }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamMember_GetMemberNo(Object* self) { return as<Member>(self)->memberNo; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMember_GetNickname(Object* self) { return text(as<Member>(self)->nickname); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMember_GetCountryCd(Object* self) { return text(as<Member>(self)->countryCd); }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamMember_GetRegDt(Object* self) { return as<Member>(self)->regDt; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMember_GetPersonVerifyYn(Object* self) { return text(as<Member>(self)->personVerifyYn); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMember_GetEmailVerifyYn(Object* self) { return text(as<Member>(self)->emailVerifyYn); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMember_GetParentVerifyYn(Object* self) { return text(as<Member>(self)->parentVerifyYn); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMember_GetProviderCd(Object* self) { return text(as<Member>(self)->providerCd); }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamMember_GetBirthDt(Object* self) { return as<Member>(self)->birthDt; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamUser_GetServiceId(Object* self) { return text(as<User>(self)->serviceId); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamUser_GetUserId(Object* self) { return text(as<User>(self)->userId); }
+
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamRestrictInfo_GetStartDt(Object* self) { return as<RestrictInfo>(self)->startDt; }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamRestrictInfo_GetEndDt(Object* self) { return as<RestrictInfo>(self)->endDt; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamRestrictInfo_GetType(Object* self) { return text(as<RestrictInfo>(self)->type); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamRestrictInfo_GetBlockReasonComment(Object* self) { return text(as<RestrictInfo>(self)->blockReasonComment); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamRestrictInfo_GetBlockReasonCd(Object* self) { return text(as<RestrictInfo>(self)->blockReasonCd); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamRestrictInfo_GetBanTypeLabel(Object* self) { return text(as<RestrictInfo>(self)->banTypeLabel); }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetStartDt(Object* self) { return as<MaintenanceInfo>(self)->startDt; }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetEndDt(Object* self) { return as<MaintenanceInfo>(self)->endDt; }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetType(Object* self) { return text(as<MaintenanceInfo>(self)->type); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetUseYn(Object* self) { return text(as<MaintenanceInfo>(self)->useYn); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetTitle(Object* self) { return text(as<MaintenanceInfo>(self)->title); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetMsg(Object* self) { return text(as<MaintenanceInfo>(self)->msg); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamMaintenanceInfo_GetGameId(Object* self) { return text(as<MaintenanceInfo>(self)->gameId); }
+
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamOutcome_GetAccessToken(Object* self) { return text(as<GameCheckerOutcome>(self)->accessToken); }
+EXPORT const char16_t* Caldafen_IModuleGameCheckerForSteamOutcome_GetRefreshToken(Object* self) { return text(as<GameCheckerOutcome>(self)->refreshToken); }
+EXPORT int64_t Caldafen_IModuleGameCheckerForSteamOutcome_GetExpiresIn(Object* self) { return as<GameCheckerOutcome>(self)->expiresIn; }
+EXPORT int32_t Caldafen_IModuleGameCheckerForSteamOutcome_GetExpireIn(Object* self) { return as<GameCheckerOutcome>(self)->expireIn; }
+EXPORT Object* Caldafen_IModuleGameCheckerForSteamOutcome_GetMember(Object* self) { return as<GameCheckerOutcome>(self)->member.get(); }
+EXPORT Object* Caldafen_IModuleGameCheckerForSteamOutcome_GetUser(Object* self) { return as<GameCheckerOutcome>(self)->user.get(); }
+EXPORT Object* Caldafen_IModuleGameCheckerForSteamOutcome_GetGdsInfo(Object* self) { return as<GameCheckerOutcome>(self)->gdsInfo.get(); }
+EXPORT Object* Caldafen_IModuleGameCheckerForSteamOutcome_GetRestrictInfo(Object* self) { return as<GameCheckerOutcome>(self)->restrictInfo.get(); }
+EXPORT Object* Caldafen_IModuleGameCheckerForSteamOutcome_GetMaintenanceInfo(Object* self) { return as<GameCheckerOutcome>(self)->maintenanceInfo.get(); }
+
+EXPORT const char16_t* Caldafen_IModuleFetchGameTermsForSteamContent_GetTitle(Object* self) { return text(as<TermsContent>(self)->title); }
+EXPORT const char16_t* Caldafen_IModuleFetchGameTermsForSteamContent_GetText(Object* self) { return text(as<TermsContent>(self)->text); }
+EXPORT int64_t Caldafen_IModuleFetchGameTermsForSteamContent_GetEnforcedDt(Object* self) { return as<TermsContent>(self)->enforcedDt; }
+EXPORT const char16_t* Caldafen_IModuleFetchGameTermsForSteamContent_GetAgreeType(Object* self) { return text(as<TermsContent>(self)->agreeType); }
+EXPORT uint32_t Caldafen_IModuleFetchGameTermsForSteamOutcome_GetContentCount(Object* self) { return static_cast<uint32_t>(as<TermsOutcome>(self)->contents.size()); }
+EXPORT Object* Caldafen_IModuleFetchGameTermsForSteamOutcome_GetContentAt(Object* self, uint32_t index)
+{
+    auto& contents = as<TermsOutcome>(self)->contents;
+    return index < contents.size() ? &contents[index] : nullptr;
+}
+EXPORT const char16_t* Caldafen_IModuleAgreeToGameTermsForSteamOutcome_GetGuid(Object* self) { return text(as<AgreeOutcome>(self)->guid); }
