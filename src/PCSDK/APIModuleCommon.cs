@@ -176,17 +176,17 @@ namespace Caldafen.PCSDK
         internal class CallbackContainer
         {
             /// <summary>
-            /// Dictionary.Add throws on a duplicate ID, which can happen only if the generator has
+            /// IDictionary.Add throws on a duplicate ID, which can happen only if the generator has
             /// wrapped while an older wrapper is still registered.
             /// </summary>
             public void Add(ICallbackObject obj)
             {
-                callbackDict.Add(obj.CallerIdentifier, obj);
+                ((IDictionary<CallbackId, ICallbackObject>)callbackDict).Add(obj.CallerIdentifier, obj);
             }
 
             public void Remove(CallbackId id)
             {
-                callbackDict.Remove(id);
+                callbackDict.TryRemove(id, out _);
             }
 
             /// <summary>
@@ -227,13 +227,12 @@ namespace Caldafen.PCSDK
             /// </summary>
             public void RemoveByType<TManagedCallback>() where TManagedCallback : Delegate
             {
-                // Matches are collected first; removing while enumerating the dictionary would
-                // throw.
+                // Matches are collected first, then removed by ID.
                 var callbacks = FindCallbacks<TManagedCallback>();
 
                 foreach (var callback in callbacks)
                 {
-                    callbackDict.Remove(callback.CallerIdentifier);
+                    callbackDict.TryRemove(callback.CallerIdentifier, out _);
                 }
             }
 
@@ -248,10 +247,9 @@ namespace Caldafen.PCSDK
             }
 
             /// <summary>
-            /// Not synchronized: Add and Remove run from constructors and Dispose on any thread, so
-            /// concurrent use needs outside locking.
+            /// Concurrent: Add and Remove run from constructors and Dispose on any thread.
             /// </summary>
-            private readonly Dictionary<CallbackId, ICallbackObject> callbackDict = new Dictionary<CallbackId, ICallbackObject>();
+            private readonly ConcurrentDictionary<CallbackId, ICallbackObject> callbackDict = new ConcurrentDictionary<CallbackId, ICallbackObject>();
         }
 
         /// <summary>

@@ -72,6 +72,25 @@ namespace APIModule_NET.Tests
         }
 
         [Fact]
+        public void Wrappers_OnManyThreadsAtOnce_EachRegistersAndUnregisters()
+        {
+            var container = APIModuleCommon.ICallbackObject.callbackContainer;
+            int before = container.Size();
+
+            System.Threading.Tasks.Parallel.For(0, 8, worker =>
+            {
+                for (int i = 0; i < 100000; i++)
+                {
+                    var wrapper = new APIModuleInteropV1.OnGameCheckerFinishedWrapper((result, checkerResult) => { });
+                    Assert.Same(wrapper, container.Find<API.OnGameCheckerFinished>(wrapper.CallerIdentifier));
+                    wrapper.Dispose();
+                }
+            });
+
+            Assert.Equal(before, container.Size());
+        }
+
+        [Fact]
         public void Generator_WrapsToOneAndNeverHandsOutInvalid()
         {
             var next = typeof(APIModuleCommon.CallbackId.Generator).GetField("_next", BindingFlags.NonPublic | BindingFlags.Static);
