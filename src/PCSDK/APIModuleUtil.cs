@@ -122,16 +122,28 @@ namespace Caldafen.PCSDK
             // size is in characters; for Unicode the buffer is size * 2 bytes, e.g. 64 chars
             // allocates 128 bytes.
             IntPtr hGlobalMem = Marshal.AllocHGlobal((int)(isUni ? size * 2 : size)); // Alloc Memory
+            // The buffer starts as an empty string, so a wrapper that fails without writing reads
+            // back empty.
+            Marshal.WriteByte(hGlobalMem, 0);
+            if (isUni)
+            {
+                Marshal.WriteByte(hGlobalMem, 1, 0);
+            }
 
-            var retVal        = nativeAPIWrapper(hGlobalMem, size);
-            // The wrapper must write a terminated string into the buffer; the return value is not
-            // checked before reading.
-            managedStr        = isUni ? Marshal.PtrToStringUni(hGlobalMem) : Marshal.PtrToStringAnsi(hGlobalMem);
+            try
+            {
+                var retVal        = nativeAPIWrapper(hGlobalMem, size);
+                // A wrapper that writes must write a terminated string into the buffer; the return
+                // value is not checked before reading.
+                managedStr        = isUni ? Marshal.PtrToStringUni(hGlobalMem) : Marshal.PtrToStringAnsi(hGlobalMem);
 
-            // If the wrapper or the read throws, this line is skipped and the buffer is not freed.
-            Marshal.FreeHGlobal(hGlobalMem);
-
-            return retVal;
+                return retVal;
+            }
+            finally
+            {
+                // Freed even if the wrapper or the read throws.
+                Marshal.FreeHGlobal(hGlobalMem);
+            }
         }
 
         /// <summary>

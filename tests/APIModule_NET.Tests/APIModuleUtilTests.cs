@@ -62,6 +62,24 @@ namespace APIModule_NET.Tests
         }
 
         [Fact]
+        public void NativePtrToManagedStrWithGetter_ReadsEmptyWhenTheGetterWritesNothing()
+        {
+            // A block of the same size, dirtied and freed, is what the allocator hands out next.
+            IntPtr used = Marshal.AllocHGlobal(128);
+            for (int i = 0; i < 128; i++)
+            {
+                Marshal.WriteByte(used, i, (byte)'x');
+            }
+            Marshal.FreeHGlobal(used);
+            string managedStr = "old";
+
+            var result = APIModuleUtil.NativePtrToManagedStr(ref managedStr, (buffer, size) => 7, 64, true);
+
+            Assert.Equal(7, result);
+            Assert.Equal(string.Empty, managedStr);
+        }
+
+        [Fact]
         public void ManagedExceptionResults_CarryCode254AndTheExceptionTypeName()
         {
             var error = new InvalidOperationException("boom");
