@@ -874,15 +874,15 @@ namespace Caldafen.PCClient
                 signinInfo = signinInfoNative.ToExtern();
 
                 // A non-zero deleter marks a struct the native side has filled and owns members
-                // of. Only then are its members released through APIModule_FreeStruct and the
-                // block itself freed with FreeHGlobal, in that order.
+                // of. Only then are its members released through APIModule_FreeStruct; the block
+                // itself is always freed with FreeHGlobal, after them.
                 if(signinInfoNative.caldafenDeleter != IntPtr.Zero)
                 {
                     // The native members must be freed before FreeHGlobal, because the native free
                     // reads pointers stored inside the block.
                     APIModuleInteropV1.APIModule_FreeStruct(pNative);
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(pNative);
                 }
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(pNative);
                
                 return result;
             }
@@ -912,12 +912,12 @@ namespace Caldafen.PCClient
                 gdsInfo = gdsInfoNative.ToExtern();
 
                 // The same ownership rule as in GetSigninInfo applies: free the native members
-                // first, then the block, and only when a deleter was set.
+                // first, only when a deleter was set, then always the block.
                 if (gdsInfoNative.caldafenDeleter != IntPtr.Zero)
                 {
                     APIModuleInteropV1.APIModule_FreeStruct(pNative);
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(pNative);
                 }
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(pNative);
 
                 return result;
             }

@@ -772,6 +772,7 @@ namespace Caldafen.PCSDK.Interop
 
             public void Dispose()
             {
+                device_info.Dispose();
                 APIModuleUtil.FreeNativePtrFromManagedData(game_id);
                 APIModuleUtil.FreeNativePtrFromManagedData(build_id);
             }
