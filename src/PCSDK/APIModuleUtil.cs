@@ -94,21 +94,19 @@ namespace Caldafen.PCSDK
                     return string.Empty;
                 }
 
-                var castedPtr = Is64BitPtr() ? new IntPtr(nativePtr.ToInt64()) : new IntPtr(nativePtr.ToInt32());
-
                 // A length of zero means the string is read up to its terminator; otherwise len
                 // counts characters, not bytes.
                 if (len == 0)
                 {
                     return isUni
-                        ? Marshal.PtrToStringUni(castedPtr)
-                        : Marshal.PtrToStringAnsi(castedPtr);
+                        ? Marshal.PtrToStringUni(nativePtr)
+                        : Marshal.PtrToStringAnsi(nativePtr);
                 }
                 else
                 {
                     return isUni
-                        ? Marshal.PtrToStringUni(castedPtr, (int)len)
-                        : Marshal.PtrToStringAnsi(castedPtr, (int)len);
+                        ? Marshal.PtrToStringUni(nativePtr, (int)len)
+                        : Marshal.PtrToStringAnsi(nativePtr, (int)len);
                 }
             }
             catch (Exception)
