@@ -750,10 +750,10 @@ namespace Caldafen.PCClient
                 var result = APIModuleInteropV1.APIModule_SetWebTokenFromVulcanus(ref vulcanusParamsNative);
                 // The result is converted before Dispose, and only after the call has finished
                 // with the native copy.
-                var result_v2 = result.ToExtern();
+                var externResult = result.ToExtern();
                 vulcanusParamsNative.Dispose();
 
-                return result_v2;
+                return externResult;
             }
             catch (System.Exception e)
             {

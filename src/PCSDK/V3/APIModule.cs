@@ -219,8 +219,7 @@ namespace Caldafen.PCSDK.V3
                 // Read before the result is marshaled, so a partial string is kept even when the
                 // call reports failure.
                 version = versionBuf.ToString();
-                var marshaledResult = APIModuleInteropV2.MarshalAPIResultAndDestroyHandleIfNeed(nativeResult);
-                return marshaledResult;
+                return APIModuleInteropV2.MarshalAPIResultAndDestroyHandleIfNeed(nativeResult);
             }
             catch (Exception ex)
             {
