@@ -5,7 +5,7 @@ using V3 = Caldafen.PCSDK.V3.APIModule;
 namespace APIModule_NET.Tests
 {
     /// <summary>
-    /// The V3 jobs, through Caldafen.PCSDK.V3.APIModule and the native stand-in built beside the tests.
+    /// The V3 calls, through Caldafen.PCSDK.V3.APIModule and the native stand-in built beside the tests.
     /// </summary>
     public class APIModuleV3Tests : IDisposable
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace APIModule_NET.Tests
 {
     /// <summary>
-    /// The V1 jobs, through Caldafen.PCClient.API and the native stand-in built beside the tests.
+    /// The V1 calls, through Caldafen.PCClient.API and the native stand-in built beside the tests.
     /// </summary>
     public class APIV1Tests : IDisposable
     {

@@ -6,7 +6,7 @@ using static Caldafen.PCClient.API;
 namespace Caldafen.PCSDK.Interop
 {
     /// <summary>
-    /// Bridge between the managed launcher and the native APIModule library. Every struct below is
+    /// Bridge between the managed binding and the native APIModule library. Every struct below is
     /// copied field by field to and from native memory, so its field order, types and packing must
     /// match the native declarations exactly.
     /// </summary>

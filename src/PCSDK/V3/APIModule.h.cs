@@ -93,7 +93,7 @@ namespace Caldafen.PCSDK.V3
             k_ECaldafenGameCheckerForSteamResultCode_InvalidProvider = 401000,
             /// <summary>
             /// GameRestrict pairs with RestrictInfo and GameServerMaintenance with MaintenanceInfo
-            /// in the outcome. These pairings are suggested by the names.
+            /// in the outcome.
             /// </summary>
             k_ECaldafenGameCheckerForSteamResultCode_GameRestrict = 403201,
             k_ECaldafenGameCheckerForSteamResultCode_GameDataNotFound = 404000,
